@@ -1,0 +1,23 @@
+using Android.App;
+using Android.Content;
+using Android.Media;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using Java.Util;
+
+namespace App4.Android
+{
+    /// <summary>
+    /// Launcher activity that only forwards to MainActivity; NoHistory keeps it off the back stack.
+    /// </summary>
+    [Activity(Theme = "@style/Theme.Splash", MainLauncher = true, NoHistory = true)]
+    public class SplashActivity : Activity
+    {
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            StartActivity(typeof(MainActivity));
+        }
+    }
+}
