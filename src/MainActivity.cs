@@ -7,13 +7,13 @@ using Android.Gms.Common;
 using Android.OS;
 using Android.Views;
 using Android.Webkit;
-using Android.Widget;
 using Android.App;
 using Firebase;
 using Firebase.Iid;
 using Firebase.Messaging;
 using PerpetualEngine.Storage;
 using SimpleStorage = PerpetualEngine.Storage.SimpleStorage;
+using WindowsAzure.Messaging;
 
 namespace App4.Android
 {
@@ -302,8 +302,15 @@ namespace App4.Android
             SendRegistrationToServer(refreshedToken);
         }
 
+        /// <summary>
+        /// Registers the token with the notification hub under MainActivity.Tags, each written
+        /// "key:value"; a registration carrying "uid" is the extended one.
+        /// </summary>
         private void SendRegistrationToServer(string token)
         {
+            var hub = new NotificationHub(MainActivity.HubName, MainActivity.HubKey, this);
+            var registration = hub.Register(token, MainActivity.Tags.Select(t => $"{t.Key}:{t.Value}").ToArray());
+            MainActivity.Registered(registration.RegistrationId, MainActivity.Tags.ContainsKey("uid"));
         }
     }
 }

@@ -1,10 +1,7 @@
 using Android.App;
 using Android.Content;
-using Android.Media;
 using Android.OS;
 using Android.Views;
-using Android.Widget;
-using Java.Util;
 
 namespace App4.Android
 {
@@ -17,7 +14,7 @@ namespace App4.Android
         protected override void OnCreate(Bundle bundle)
         {
             base.OnCreate(bundle);
-            StartActivity(typeof(MainActivity));
+            StartActivity(new Intent(this, typeof(MainActivity)).PutExtras(Intent));
         }
     }
 }
