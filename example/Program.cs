@@ -15,8 +15,7 @@ while ((line = Console.ReadLine()) != null)
 {
     var words = line.Trim().Split(' ', 2);
     var arg = words.Length > 1 ? words[1] : "";
-    var web = Device.Top?.FindViewById<WebView>(Resource.Id.webView1);
-    var site = "https://" + MainActivity.Domain;
+    var web = Page();
     try
     {
         switch (words[0])
@@ -26,10 +25,10 @@ while ((line = Console.ReadLine()) != null)
                     .Select(p => p.Split('=', 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : ""));
                 break;
             case "cookie": // the page sets a cookie; the app reads it when a page finishes
-                CookieManager.Instance.SetCookie(site, arg);
+                CookieManager.Instance.SetCookie(Site(), arg);
                 break;
             case "login": // the site signs a user in: __uuid holds the user id, encrypted
-                CookieManager.Instance.SetCookie(site, "__uuid=" + Encryption.EncryptStringAES(arg, MainActivity.EncryptionKey, MainActivity.Salt));
+                CookieManager.Instance.SetCookie(Site(), "__uuid=" + Encryption.EncryptStringAES(arg, MainActivity.EncryptionKey, MainActivity.Salt));
                 break;
             case "tap":
                 Device.Run(() => web.Tap(arg));
@@ -66,14 +65,18 @@ while ((line = Console.ReadLine()) != null)
     Show();
 }
 
+static WebView Page() => Device.Top?.FindViewById<WebView>(Resource.Id.webView1);
+
+static string Site() => "https://" + MainActivity.Domain;
+
 static void Show()
 {
     Console.WriteLine("  activity: " + (Device.Top?.GetType().Name ?? "none, the app is not running"));
-    var web = Device.Top?.FindViewById<WebView>(Resource.Id.webView1);
+    var web = Page();
     if (web != null)
     {
         Console.WriteLine($"  page: {web.Url ?? "none"} ({(web.Visibility == ViewStates.Visible ? "visible" : "hidden")})");
-        Console.WriteLine("  cookies: " + CookieManager.Instance.GetCookie("https://" + MainActivity.Domain));
+        Console.WriteLine("  cookies: " + CookieManager.Instance.GetCookie(Site()));
     }
     if (Device.Dialog != null)
         Console.WriteLine($"  dialog: {Device.Dialog.Title} / {Device.Dialog.Message} [{string.Join("] [", Device.Dialog.Buttons.Select(b => b.Text))}]");

@@ -41,7 +41,7 @@ namespace StandIn
         }
 
         /// <summary>Starts the app as its icon, or a tapped notification with extras, does.</summary>
-        public static void Launch(Assembly app, IDictionary<string, string> extras = null)
+        public static void Launch(Assembly app, IDictionary<string, string> extras)
         {
             App = app;
             Stack.Clear();
@@ -49,7 +49,7 @@ namespace StandIn
             MainThread.Clear();
             ResourceIdManager.UpdateIdValues();
             var intent = new Intent();
-            foreach (var extra in extras ?? new Dictionary<string, string>())
+            foreach (var extra in extras)
                 intent.PutExtra(extra.Key, extra.Value);
             var launcher = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             Run(() => Start(launcher, intent));
@@ -76,9 +76,9 @@ namespace StandIn
         internal static void Start(Type type, Intent intent)
         {
             var theme = type.GetCustomAttribute<ActivityAttribute>()?.Theme ?? "";
-            var styles = Directory.GetFiles(Path.Combine(AppDir, "Resources", "values"), "*.xml")
-                .SelectMany(f => XDocument.Load(f).Descendants("style"));
-            if (theme.StartsWith("@style/") && !styles.Any(s => (string)s.Attribute("name") == theme.Substring(7)))
+            if (theme.StartsWith("@style/") && !Directory.GetFiles(Path.Combine(AppDir, "Resources", "values"), "*.xml")
+                    .SelectMany(f => XDocument.Load(f).Descendants("style"))
+                    .Any(s => (string)s.Attribute("name") == theme.Substring(7)))
                 throw new InvalidOperationException($"{type.Name} cannot open: {theme} is not defined");
             if (Top?.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true)
                 Stack.Remove(Top);
