@@ -42,8 +42,8 @@ namespace App4.Android
             var waiterOrderAppCookies = CookieManager.Instance.GetCookie("https://" + MainActivity.Domain);
             CookieManager.Instance.Flush();
             var cookies = CookieHelpers.ParseCookieString(waiterOrderAppCookies);
-            var guidCookie = cookies.FirstOrDefault(x => x.Key == "__uuid");
-            var restaurantCookie = cookies.FirstOrDefault(x => x.Key == "__restaurant");
+            var guidCookie = cookies?.FirstOrDefault(x => x.Key == "__uuid");
+            var restaurantCookie = cookies?.FirstOrDefault(x => x.Key == "__restaurant");
             if (guidCookie != null) {
                 cookieId = Encryption.DecryptStringAES(guidCookie.Value, MainActivity.EncryptionKey, MainActivity.Salt);
             }

@@ -146,8 +146,9 @@ namespace App4.Android
         /// </summary>
         public void GetSettings()
         {
+            using var settings = Assets.Open("Settings.xml");
             var elements =
-                from lv1 in XDocument.Load(Assets.Open("Settings.xml"))
+                from lv1 in XDocument.Load(settings)
                     .Descendants("settings")
                 select lv1;
             var element = elements.FirstOrDefault();

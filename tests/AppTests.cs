@@ -65,6 +65,12 @@ namespace App4.Android.Tests
             Assert.Equal(FirebaseInstanceId.Instance.Token, registration.PNSHandle);
             Assert.False(MainActivity.InProgress);
             Assert.Equal(registration.RegistrationId, SimpleStorage.EditGroup("App4").Get("notificationId"));
+
+            // A page that finishes with no cookies at all: the reset device's cookie store is empty.
+            Device.Reset(Device.DataDir);
+            Device.Run(() => Web.Tap("https://localhost/menu"));
+            Assert.Equal(ViewStates.Visible, Web.Visibility);
+            Assert.Single(NotificationHub.Registrations);
         }
 
         [Fact]
