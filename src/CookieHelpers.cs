@@ -9,11 +9,11 @@ namespace App4.Android
         /// Returns null, not an empty list, for null or empty input. Each part between ';' becomes
         /// one cookie, so "a=1; Path=/" gives one entry with Key "a" and one with Path "/".
         /// </summary>
-        public static List<App4Cookie> ParseCookieString(string cookieValueIs)
+        public static List<App4Cookie> ParseCookieString(string cookieString)
         {
-            if (string.IsNullOrEmpty(cookieValueIs))
+            if (string.IsNullOrEmpty(cookieString))
                 return null;
-            var cookies = cookieValueIs.Split(';');
+            var cookies = cookieString.Split(';');
             return cookies.Select(s => new App4Cookie(s)).ToList();
         }
     }

@@ -268,9 +268,9 @@ namespace App4.Android
         {
             private readonly Context _context;
 
-            public CustChromeWebViewClient(Context father)
+            public CustChromeWebViewClient(Context context)
             {
-                _context = father;
+                _context = context;
             }
 
             /// <summary>
