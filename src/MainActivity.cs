@@ -91,9 +91,7 @@ namespace App4.Android
             _webView = FindViewById<WebView>(Resource.Id.webView1);
             _webView.Settings.JavaScriptEnabled = true;
             _webView.VerticalScrollBarEnabled = false;
-            var w = new App4WebClient();
-
-            _webView.SetWebViewClient(w);
+            _webView.SetWebViewClient(new App4WebClient());
             _webView.SetWebChromeClient(new CustChromeWebViewClient(this));
 
             var url = $"https://{Domain}";
@@ -147,11 +145,7 @@ namespace App4.Android
         public void GetSettings()
         {
             using var settings = Assets.Open("Settings.xml");
-            var elements =
-                from lv1 in XDocument.Load(settings)
-                    .Descendants("settings")
-                select lv1;
-            var element = elements.FirstOrDefault();
+            var element = XDocument.Load(settings).Descendants("settings").FirstOrDefault();
             if (element == null)
                 return;
 
